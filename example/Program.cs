@@ -18,7 +18,12 @@ public static class Program {
 		Engine.quit = false;
 		Engine.keys.Clear();
 		Engine.drawn.Clear();
+		GameObject.all.Clear();
 		Input.acceleration = Vector3.zero;
+		Time.time = 0;
+		Time.timeScale = 1;
+		// The same typed session plays the same way each time.
+		UnityEngine.Random.seed = 1;
 		Application.LoadLevel(0);
 		while(Engine.drawn.Count == 0) Step();
 		string line;

@@ -108,8 +108,9 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		// Seeded, so a typed session plays the same way each time it is run.
-		static System.Random generator = new System.Random(1);
+		static System.Random generator = new System.Random();
+
+		public static int seed { set { generator = new System.Random(value); } }
 
 		public static int Range (int min, int max) { return generator.Next(min, max); }
 		public static float Range (float min, float max) { return min + (float)generator.NextDouble() * (max - min); }

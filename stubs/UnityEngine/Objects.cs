@@ -89,9 +89,18 @@ namespace UnityEngine {
 	// Keeps its place and turn relative to the parent, so children move and turn with it.
 	public class Transform : Component {
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		Quaternion turn = Quaternion.identity;
 		Transform parentTransform;
 		List<Transform> children = new List<Transform>();
+
+		// Normalised when set, as the engine does: a zero quaternion is no turn at all.
+		public Quaternion localRotation {
+			get { return turn; }
+			set {
+				double m = Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+				turn = m < 1e-6 ? Quaternion.identity : new Quaternion((float)(value.x / m), (float)(value.y / m), (float)(value.z / m), (float)(value.w / m));
+			}
+		}
 
 		public Vector3 position {
 			get { return parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition; }
