@@ -6,14 +6,12 @@ namespace UnityEngine {
 	public class Object {
 		public virtual string name { get; set; }
 
+		// Takes a game object, with its children, out of the scene.
 		public static void Destroy (Object obj) {
 			GameObject go = obj as GameObject;
-			Component c = obj as Component;
-			if(go != null){
-				go.transform.parent = null;
-				Remove(go.transform);
-			}
-			else if(c != null) c.gameObject.components.Remove(c);
+			if(go == null) return;
+			go.transform.parent = null;
+			Remove(go.transform);
 		}
 
 		static void Remove (Transform t) {
