@@ -82,13 +82,12 @@ public static class Levels {
 		return child;
 	}
 
-	static GameObject Box (string name, string tag, Vector3 position, Vector3 size, bool trigger) {
+	static void Box (string name, string tag, Vector3 position, Vector3 size, bool trigger) {
 		GameObject box = new GameObject(name);
 		box.tag = tag;
 		box.transform.position = position;
 		BoxCollider c = box.AddComponent<BoxCollider>();
 		c.size = size;
 		c.isTrigger = trigger;
-		return box;
 	}
 }
