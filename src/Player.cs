@@ -175,11 +175,11 @@ public class Player : MonoBehaviour {
 			
 			RaycastHit hit;
 			
-		    // The result is not checked; with nothing below, hit.distance stays 0.
-		    Physics.Raycast(me.position, Vector3.down, out hit);
+		    // With nothing below, hit.distance stays 0 and nothing scores.
+		    bool below = Physics.Raycast(me.position, Vector3.down, out hit);
 			
 			if(!UserInterface.instance.isEndGameMenuActive && !UserInterface.instance.isGameMenuActive && !shit){
-				if(hit.distance < 30){
+				if(below && hit.distance < 30){
 					// Closer ground scores more: at 10 units (int)(50)/10 = 5 points per frame, at
 					// 25 units 2.
 					points+=(int)(1/hit.distance * 500)/10;

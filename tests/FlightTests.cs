@@ -53,6 +53,9 @@ public class FlightTests {
 			"wait 0.1", () => { points[2] = Session.Player.points; }, "show");
 		Assert.InRange(points[1] - points[0], 1, points[2] - points[1] - 1);
 		Session.InOrder(output, "sound Wind", "label Score: " + Session.Player.points);
+		// Flying where no ground lies below scores nothing.
+		Session.Run(Session.Play, () => GameObject.Find("ground").SetActive(false), "wait 2");
+		Assert.Equal(0, Session.Player.points);
 	}
 
 	[Fact]
