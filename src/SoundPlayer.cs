@@ -46,10 +46,15 @@ public class SoundPlayer : MonoBehaviour {
 	
 	public static void PlaySound(string name, bool looped, Transform loop_obj){
 		// This overload ignores soundEnabled.
-		AudioSource.PlayClipAtPoint(sounds[name], Vector3.zero);
-		
-		if(looped)
-			loop_obj.GetComponent<AudioSource>().audio.loop = true;
+		if(!looped)
+			AudioSource.PlayClipAtPoint(sounds[name], Vector3.zero);
+		else{
+			// A looped sound plays through loop_obj's own source.
+			AudioSource source = loop_obj.GetComponent<AudioSource>();
+			source.clip = sounds[name];
+			source.loop = true;
+			source.Play();
+		}
 	}
 	
 }

@@ -45,6 +45,7 @@ public class OverlayTests {
 			Assert.Equal("", Session.Printed(() => SoundPlayer.PlaySound("Wind")));
 			Assert.Equal("sound Wind\n", Session.Printed(() => SoundPlayer.PlaySound("Wind", true, Camera.main.transform)));
 			Assert.True(Camera.main.audio.loop);
+			Assert.Equal("Wind", Camera.main.audio.clip.name);
 			UserInterface.soundEnabled = true;
 			Assert.Equal("sound Shute\n", Session.Printed(() => SoundPlayer.PlaySound("Shute")));
 		});

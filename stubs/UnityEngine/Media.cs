@@ -23,6 +23,11 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public bool loop;
+		public AudioClip clip;
+
+		public void Play () {
+			Console.WriteLine("sound " + clip.name);
+		}
 
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) {
 			Console.WriteLine("sound " + clip.name);
