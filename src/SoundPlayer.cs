@@ -49,7 +49,6 @@ public class SoundPlayer : MonoBehaviour {
 		if(!looped)
 			AudioSource.PlayClipAtPoint(sounds[name], Vector3.zero);
 		else{
-			// A looped sound plays through loop_obj's own source.
 			AudioSource source = loop_obj.GetComponent<AudioSource>();
 			source.clip = sounds[name];
 			source.loop = true;

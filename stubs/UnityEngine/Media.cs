@@ -26,7 +26,7 @@ namespace UnityEngine {
 		public AudioClip clip;
 
 		public void Play () {
-			Console.WriteLine("sound " + clip.name);
+			PlayClipAtPoint(clip, transform.position);
 		}
 
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) {
