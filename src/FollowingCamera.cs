@@ -9,7 +9,7 @@ public class FollowingCamera : MonoBehaviour {
 	public GameObject target;
 	private Transform me;
 	private Animation an;
-	private bool ololo = false;
+	private bool isPositionCorrect = false;
 	
 	public float distance = 2;
 	
@@ -29,15 +29,15 @@ public class FollowingCamera : MonoBehaviour {
 		if(an.IsPlaying("jump")){
 			
 		}
-		else if(!ololo){
+		else if(!isPositionCorrect){
 			// Same fixed rotation Player applies when "jump" ends; both must stay in step or the
 			// model and camera disagree.
 			an.transform.parent.Rotate(new Vector3(61.93203f,189.9985f, 180f));
-			an.transform.parent.position = an.transform.parent.parent.position;;
+			an.transform.parent.position = an.transform.parent.parent.position;
 			// With distance 2 the camera sits 2 units behind and 4 units above the target.
 			me.position = target.transform.position - target.transform.forward * distance +target.transform.up * distance * 2;
 			// Set after the first pass so the snap happens only once per scene.
-			ololo = true;
+			isPositionCorrect = true;
 		}
 	}
 

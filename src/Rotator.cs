@@ -18,7 +18,7 @@ public class Rotator : MonoBehaviour {
 		rot = transform.localRotation;
 	}
 	void FixedUpdate () {
-		transform.localRotation = new Quaternion(rot.x, rot.y, rot.z, rot.w);
+		transform.localRotation = rot;
 	}
 	
 	
