@@ -54,7 +54,7 @@ public class Player : MonoBehaviour {
 	/// Set when pitching up drops speed below minSpeed; from then on the jumper spins and drops and
 	/// scoring stops.
 	/// </summary>
-	private bool shit = false;
+	private bool isStalled = false;
 	
 	private bool isPositionCorrect = false;
 	
@@ -178,7 +178,7 @@ public class Player : MonoBehaviour {
 		    // With nothing below, hit.distance stays 0 and nothing scores.
 		    bool below = Physics.Raycast(me.position, Vector3.down, out hit);
 			
-			if(!UserInterface.instance.isEndGameMenuActive && !UserInterface.instance.isGameMenuActive && !shit){
+			if(!UserInterface.instance.isEndGameMenuActive && !UserInterface.instance.isGameMenuActive && !isStalled){
 				if(below && hit.distance < 30){
 					// Closer ground scores more: at 10 units (int)(50)/10 = 5 points per frame, at
 					// 25 units 2.
@@ -207,8 +207,8 @@ public class Player : MonoBehaviour {
 			Vector3 input = getInput();
 			if(canRotate){
 				
-					float f1 = 0;
-					float f2 = 0;
+					float roll = 0;
+					float pitch = 0;
 					// Roll between 45 and 315 degrees is eased back toward level while there is no
 					// steering input.
 					if(me.localEulerAngles.z >= 45 && me.localEulerAngles.z <= 315){
@@ -245,7 +245,7 @@ public class Player : MonoBehaviour {
 						
 						
 						charCont.Move(transform.up * Time.deltaTime);
-						f1 = -input.y;
+						roll = -input.y;
 					}
 				
 				
@@ -261,7 +261,7 @@ public class Player : MonoBehaviour {
 						
 					}
 					else {
-						f2 = input.x;
+						pitch = input.x;
 					}
 					{
 						if(me.localEulerAngles.x < 180){
@@ -277,18 +277,18 @@ public class Player : MonoBehaviour {
 							// Nose up: a pitch of 350 (10 up) gives (350-360+20)/7, about +1.4 per
 							// second; beyond 20 up speed drops.
 							speed += (me.localEulerAngles.x - 360 + 20)/7 * Time.deltaTime;
-							if(speed < minSpeed) shit = true;
+							if(speed < minSpeed) isStalled = true;
 						}
 					    // Skips rotation while paused, since deltaTime-free input would still turn
 					    // the model.
 					    if(Time.timeScale>0){
-						me.localEulerAngles = me.localEulerAngles + new Vector3(f2,input.y,f1);
+						me.localEulerAngles = me.localEulerAngles + new Vector3(pitch,input.y,roll);
 					    }
 					}
 			}
 		
 			if(!charCont.isGrounded){
-				if(shit){
+				if(isStalled){
 					Camera.main.transform.LookAt(me);
 					cam.target = null;
 					an["shit"].speed = 3;
@@ -297,7 +297,7 @@ public class Player : MonoBehaviour {
 					// Stall: camera stops following and the jumper spins downward at half max
 					// speed.
 					speed = maxSpeed/2;
-					me.Rotate(new Vector3(0, speed * Time.deltaTime * 1, 0));
+					me.Rotate(new Vector3(0, speed * Time.deltaTime, 0));
 					charCont.Move(Vector3.down * speed * Time.deltaTime);
 				}
 				else{
