@@ -40,7 +40,7 @@ public class MainMenu : MonoBehaviour {
 	
 	public Texture2D PlayButtonRu;
 	public Texture2D PlayButtonEn;
-	private Texture2D PlayButton;
+	private Texture2D currentPlayButton;
 	
 	private Rect playRect;
 	
@@ -61,7 +61,7 @@ public class MainMenu : MonoBehaviour {
 		// Banner height keeps a 50:320 ratio of the shorter side; 640 gives 100.
 		bannerSizeY = sizeOfBar * 50f/320f;
 		
-		fullScreen = new Rect(0, 0, (float) Screen.width, (float) Screen.height);
+		fullScreen = new Rect(0, 0, Screen.width, Screen.height);
 		
 		// Screen.width/2 is integer division, so an odd width loses half a pixel.
 		centerButton = new Rect(Screen.width/2 - defaultButtonSizeX/2, Screen.height/2 - defaultButtonSizeY/2, defaultButtonSizeX, defaultButtonSizeY);
@@ -85,11 +85,11 @@ public class MainMenu : MonoBehaviour {
 		// Only Russian gets the Russian texture; every other system language falls back to
 		// English.
 		if(Application.systemLanguage.Equals(SystemLanguage.Russian)){
-			PlayButton = PlayButtonRu;
+			currentPlayButton = PlayButtonRu;
 			
 		}
 		else{
-			PlayButton = PlayButtonEn;
+			currentPlayButton = PlayButtonEn;
 		}
 		
 		
@@ -133,7 +133,7 @@ public class MainMenu : MonoBehaviour {
 		}
 		else if(!isOptionsWidowActive){
 			// An empty GUIStyle draws only the texture, with no skin frame around it.
-			if(GUI.Button(playRect, PlayButton, new GUIStyle())){
+			if(GUI.Button(playRect, currentPlayButton, new GUIStyle())){
 				Application.LoadLevel(1);	
 			}
 			if(GUI.Button(rightTopButton, closeButton, new GUIStyle())){

@@ -82,7 +82,7 @@ public class UserInterface : MonoBehaviour {
 		bannerSizeX = Screen.width;
 		bannerSizeY = sizeOfBar * 50f/320f;
 		
-		fullScreen = new Rect(0, 0, (float) Screen.width, (float) Screen.height);
+		fullScreen = new Rect(0, 0, Screen.width, Screen.height);
 		
 		centerButton = new Rect(Screen.width/2 - defaultButtonSizeX/2, Screen.height/2 - defaultButtonSizeY/2, defaultButtonSizeX, defaultButtonSizeY);
 		
@@ -118,7 +118,7 @@ public class UserInterface : MonoBehaviour {
 		}
 		
 		// Prevents the screen dimming during tilt-only play with no touches.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	void OnGUI(){
